@@ -1,0 +1,26 @@
+using UnityEngine;
+
+public class Apploveshowad : MonoBehaviour
+{
+    // Start is called before the first frame update
+    void Start()
+    {
+        
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+        // Fires only after a loss sets the static flag and only when the launch counter reads 1,
+        // i.e. about one launch in three.
+        if(loseorwon.applovinadd && PlayerPrefs.GetInt("appl") == 1)
+        {
+            print("hi");
+            
+            // This runs every frame while both conditions hold, so it is called repeatedly, not
+            // once.
+            AppLovin.ShowInterstitial();
+        }
+        }
+    
+}
