@@ -17,9 +17,9 @@ public class Apploveshowad : MonoBehaviour
         {
             print("hi");
             
-            // This runs every frame while both conditions hold, so it is called repeatedly, not
-            // once.
+            // Switched off after the one call, so each load of the game scene asks at most once.
             AppLovin.ShowInterstitial();
+            enabled = false;
         }
         }
     

@@ -58,9 +58,8 @@ public class Hitter : MonoBehaviour
         {
             handicon3.enabled = false;
         }
-        // The label shows the text built on the previous frame, so it lags the count by one frame.
-        minfounds.text = mintext.ToString();
         mintext = ("Found " + mincount + "/10 shining stones").ToString();
+        minfounds.text = mintext.ToString();
     }
     public void shootPress()
     {
