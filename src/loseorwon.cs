@@ -45,7 +45,7 @@ public class loseorwon : MonoBehaviour
 
         // Once the fuse is pressed the seconds stop adding up, freezing the countdown.
         if (!youcanwon) {
-            if (startt.letsgo)
+            if (startt.letsgo && timer > 0)
             {
                 mytimer += 1 * Time.deltaTime;
             }

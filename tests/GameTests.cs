@@ -147,6 +147,7 @@ public class GameTests
         Assert.DoesNotContain("\nfirst\n", s[^3]);
         Assert.DoesNotContain("\nrain\n", s[^3]);
         Assert.Contains("  play\n", s[^1]);
+        Assert.Equal(0, loseorwon.timer);
     }
 
     [Fact]
