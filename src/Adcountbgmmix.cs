@@ -7,7 +7,6 @@ public class Adcountbgmmix : MonoBehaviour
     void Start()
     {
        
-        PlayerPrefs.GetInt("appl");
         // Each launch of a scene holding this adds one to the shared "appl" counter in
         // PlayerPrefs.
         PlayerPrefs.SetInt("appl", PlayerPrefs.GetInt("appl")+1);

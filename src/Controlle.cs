@@ -59,14 +59,14 @@ public class Controlle : MonoBehaviour
             leftspeed = 1;
             
             rightspeed = 1;
-            acctext.text = "Normal".ToString();
+            acctext.text = "Normal";
         }
         if (accuraccy == 1)
         {
             speed = 4.0f;
             leftspeed = 2;
             rightspeed = 2;
-            acctext.text = "Extreme".ToString();
+            acctext.text = "Extreme";
         }
         if (accuraccy == -1)
         {
@@ -74,7 +74,7 @@ public class Controlle : MonoBehaviour
 
             rightspeed = 0.3f;
             leftspeed = 0.3f;
-            acctext.text = "Slow".ToString();
+            acctext.text = "Slow";
         }
         // Rotation steps are applied per frame with no deltaTime, so turn speed depends on frame
         // rate.

@@ -58,8 +58,8 @@ public class Hitter : MonoBehaviour
         {
             handicon3.enabled = false;
         }
-        mintext = ("Found " + mincount + "/10 shining stones").ToString();
-        minfounds.text = mintext.ToString();
+        mintext = "Found " + mincount + "/10 shining stones";
+        minfounds.text = mintext;
     }
     public void shootPress()
     {
