@@ -23,10 +23,6 @@ public class Sceneloder : MonoBehaviour
             // seconds before the load.
             timmer += 1 * Time.deltaTime;
         }
-        else
-        {
-            timmer = timmer;
-        }
         if(timmer >= 4)
         {
             // Runs every frame once the timer passes 4, so the load is requested again until the

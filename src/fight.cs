@@ -37,7 +37,6 @@ public class fight : MonoBehaviour
         if(lasttime >= 3)
         {
             finalcanvas.enabled = true;
-            lasttime = lasttime;
             sadsound.SetActive(true);
             rainsound.SetActive(false);
             

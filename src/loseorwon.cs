@@ -49,10 +49,6 @@ public class loseorwon : MonoBehaviour
             {
                 mytimer += 1 * Time.deltaTime;
             }
-            else
-            {
-                mytimer = mytimer;
-            }
             
         }
 
